@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class playerControl : MonoBehaviour 
+{
+	public Transform burstEffect;
+	public int ballValue = 1;
+	
+	void OnTriggerEnter(Collider info)
+	{
+		if (info.tag == "Player")
+		{
+			// Each time the player enters the trigger, ballValue goes to the shared score and this
+			// object is removed.
+			masterObject.currentScore += ballValue;
+			
+			Transform t2 = (Transform)Instantiate(burstEffect, transform.position, transform.rotation);
+			Destroy(t2.gameObject, 3);
+			Destroy(gameObject);
+		}
+	}
+}
