@@ -3,7 +3,7 @@ using UnityEngine;
 public class masterObject : MonoBehaviour 
 {
 	/// <summary>
-	/// Static, so the value outlives scene loads. Start resets currentScore but never killed.
+	/// Static, so the value outlives scene loads. Start resets both.
 	/// </summary>
 	public static int killed;
 	public static int currentScore;
@@ -65,6 +65,7 @@ public class masterObject : MonoBehaviour
 	{
         adToggle = true;
 		currentScore = 0;
+		killed = 0;
         gameOverAd.SetActive(false);
 	}	
 	

@@ -32,9 +32,9 @@ public class Move : MonoBehaviour {
 				asd = 2;
 			}
 		if(asd == 1)
-			transform.position = Vector3.Lerp(start.position, end.position,  Time.deltaTime * 1);
+			transform.position = Vector3.Lerp(transform.position, end.position,  Time.deltaTime * 1);
 		if(asd == 2)
-			transform.position = Vector3.Lerp(end.position, start.position, Time.deltaTime * 1);
+			transform.position = Vector3.Lerp(transform.position, start.position, Time.deltaTime * 1);
 		
 	}
 }

@@ -36,9 +36,7 @@ public class SelectWeaponScript : MonoBehaviour {
 	
 	void Start () {
 		weaponIndex = 0;
-		// Runs on each load, resetting the saved score to 1000.
-		PlayerPrefs.SetInt("totalScore",1000);
-		totalScore1 = PlayerPrefs.GetInt("totalscore");
+		totalScore = PlayerPrefs.GetInt("totalScore");
 	}
 	
 	void Update () {
@@ -101,8 +99,8 @@ public class SelectWeaponScript : MonoBehaviour {
 			{
 				if (GUI.Button(equipR, "", equips))
 				{
-					// Score must exceed the price: 250 points cannot buy a 250 weapon.
-					if (weapon2Price < totalScore) 
+					// A score equal to the price buys the weapon.
+					if (weapon2Price <= totalScore) 
 					{
 						PlayerPrefs.SetInt("ShotEquip", 1);
 						totalScore = totalScore - weapon2Price;
@@ -123,7 +121,7 @@ public class SelectWeaponScript : MonoBehaviour {
 			{
 				if (GUI.Button(equipR, "", equips))
 				{
-					if (weapon3Price < totalScore) 
+					if (weapon3Price <= totalScore) 
 					{
 						PlayerPrefs.SetInt("PistolEquip", 1);
 						totalScore = totalScore - weapon3Price;
@@ -143,7 +141,7 @@ public class SelectWeaponScript : MonoBehaviour {
 			{
 				if (GUI.Button(equipR, "", equips))
 				{
-					if (weapon4Price < totalScore) 
+					if (weapon4Price <= totalScore) 
 					{
 						PlayerPrefs.SetInt("GrenadeEquip", 1);
 						totalScore = totalScore - weapon4Price;
@@ -163,7 +161,7 @@ public class SelectWeaponScript : MonoBehaviour {
 			{
 				if (GUI.Button(equipR, "", equips))
 				{
-					if (weapon5Price < totalScore) 
+					if (weapon5Price <= totalScore) 
 					{
 						PlayerPrefs.SetInt("SniperEquip", 1);
 						totalScore = totalScore - weapon5Price;
