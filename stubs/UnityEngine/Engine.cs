@@ -51,6 +51,16 @@ namespace UnityEngine
 		{
 			return button == 0 && click;
 		}
+
+		/// <summary>
+		/// A click, key and button presses last one frame.
+		/// </summary>
+		internal static void EndFrame()
+		{
+			click = false;
+			keys.Clear();
+			buttons.Clear();
+		}
 	}
 
 	public class AsyncOperation
@@ -202,9 +212,7 @@ namespace UnityEngine
 				Remove(due.Key);
 			}
 			SceneManager.EndFrame();
-			Input.click = false;
-			Input.keys.Clear();
-			Input.buttons.Clear();
+			Input.EndFrame();
 		}
 
 		/// <summary>
@@ -237,7 +245,7 @@ namespace UnityEngine
 		public static void DrawGizmos()
 		{
 			gizmos.Clear();
-			Each("OnDrawGizmos");
+			Each("OnDrawGizmos", true);
 		}
 
 		/// <summary>
@@ -263,9 +271,7 @@ namespace UnityEngine
 			Time.time = 0f;
 			Time.timeScale = 1f;
 			Input.axes.Clear();
-			Input.click = false;
-			Input.keys.Clear();
-			Input.buttons.Clear();
+			Input.EndFrame();
 			drawn.Clear();
 			gizmos.Clear();
 			log.Clear();
@@ -317,11 +323,15 @@ namespace UnityEngine
 			return script.enabled && !script.destroyed && script.gameObject.activeInHierarchy;
 		}
 
-		static void Each(string method)
+		/// <summary>
+		/// Calls the method on each running script that has started, or on all of them in the
+		/// editor's case; GUI.matrix is identity at the start of each call, as OnGUI needs.
+		/// </summary>
+		static void Each(string method, bool unstarted = false)
 		{
 			foreach (MonoBehaviour script in Scripts())
 			{
-				if ((script.started || method == "OnDrawGizmos") && Runs(script))
+				if ((script.started || unstarted) && Runs(script))
 				{
 					GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f, 1f, 1f));
 					Call(script, method);
