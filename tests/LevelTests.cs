@@ -101,7 +101,7 @@ public class LevelTests : SceneTest
 	public void BobbingEnemyFlipsAndReportsItsDeathOnce()
 	{
 		Engine.Load("Level_01");
-		masterObject rules = Make<masterObject>("_gm");
+		masterObject rules = Make<masterObject>("masterObject");
 		rules.gameOverAd = new GameObject("GameOverAd");
 		rules.Control = new GameObject("Control");
 		ballFall enemy = Make<ballFall>("Enemy");

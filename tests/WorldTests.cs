@@ -114,15 +114,18 @@ public class WorldTests : SceneTest
 		Assert.Null(GameObject.Find("Enemy"));
 	}
 
-	[Fact]
-	public void HitEnemyDiesOnItsBackAndGoesTwoSecondsLater()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void HitEnemyDiesOnItsBackAndGoesTwoSecondsLater(bool hitBeforeFirstFrame)
 	{
 		EnemyDamage enemy = Make<EnemyDamage>("Enemy");
 		GameObject brain = new GameObject("AI");
 		brain.transform.parent = enemy.transform;
 		AIRig rig = brain.AddComponent<AIRig>();
 		Animation animation = enemy.gameObject.AddComponent<Animation>();
-		Engine.Frame(0.1f);
+		if (!hitBeforeFirstFrame)
+			Engine.Frame(0.1f);
 		enemy.gameObject.SendMessage("AnimateHit", SendMessageOptions.RequireReceiver);
 		Assert.True(rig.AI.WorkingMemory.GetItem<bool>("isDead"));
 		Assert.True(animation.IsPlaying("Daying_on_back"));

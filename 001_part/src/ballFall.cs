@@ -165,9 +165,9 @@ public class ballFall : MonoBehaviour {
         }
         else if (abcd == false && dead == true)
         {
-            // Calls IncScore on the object named _gm. The option keeps a missing receiver method
+            // Calls IncScore on the object named masterObject. The option keeps a missing receiver method
             // from raising an error.
-            GameObject.Find("_gm").SendMessage("IncScore", SendMessageOptions.DontRequireReceiver);
+            GameObject.Find("masterObject").SendMessage("IncScore", SendMessageOptions.DontRequireReceiver);
             abcd = true;
         }
 

@@ -12,7 +12,6 @@ public class EnemyDamage : MonoBehaviour
 	void Start () 
 	{
 		agent =	this.gameObject.GetComponentInChildren<AIRig>();
-		isHit = false;
 		isDead = false;
 		Health = 100;
 		
