@@ -100,10 +100,7 @@ public class LevelTests : SceneTest
 	[Fact]
 	public void BobbingEnemyFlipsAndReportsItsDeathOnce()
 	{
-		Engine.Load("Level_01");
-		masterObject rules = Make<masterObject>("masterObject");
-		rules.gameOverAd = new GameObject("GameOverAd");
-		rules.Control = new GameObject("Control");
+		BuildLevel("Level_01");
 		ballFall enemy = Make<ballFall>("Enemy");
 		Rigidbody body = enemy.gameObject.AddComponent<Rigidbody>();
 		enemy.Move = true;
