@@ -143,7 +143,11 @@ public class LevelTests : SceneTest
 		Assert.Equal(3, PlayerPrefs.GetInt("SavedLevel"));
 		Assert.Equal(3, Engine.drawn.FindAll(d => d.kind == "Button").Count);
 		Tap(menu.NextR);
-		Assert.Equal("Level_01", Application.loadedLevelName);
+		Assert.Equal("Level_04", Application.loadedLevelName);
+
+		menu = BuildLevelComplete("Level_03");
+		Tap(menu.RestartR);
+		Assert.Equal("Level_03", Application.loadedLevelName);
 
 		menu = BuildLevelComplete("Level_03");
 		Tap(menu.MainMenuR);
@@ -181,14 +185,16 @@ public class LevelTests : SceneTest
 		masterObject.killed = 4;
 		masterObject rules = BuildLevel("Level_01");
 		Assert.Equal(new string[] { "Score: 0", "TotalScore: 0", "Timer: 25", "Killed: 0", "Sharks: 6" }, Texts());
+		// A ball picked up first adds its value, as ballControl does.
+		masterObject.currentScore += 1;
 		for (int i = 0; i < 6; i++)
 		{
 			rules.gameObject.SendMessage("IncScore", SendMessageOptions.RequireReceiver);
 		}
 		Frames(2);
 		Assert.True(levelCompleteGUI.isComplete);
-		Assert.Equal(700, PlayerPrefs.GetInt("totalScore"));
-		Assert.Equal(new string[] { "Score: 600", "TotalScore: 700", "Timer: 25", "Killed: 6", "Sharks: 6" }, Texts());
+		Assert.Equal(701, PlayerPrefs.GetInt("totalScore"));
+		Assert.Equal(new string[] { "Score: 601", "TotalScore: 701", "Timer: 25", "Killed: 6", "Sharks: 6" }, Texts());
 	}
 
 	[Theory]

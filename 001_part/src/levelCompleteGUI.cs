@@ -60,7 +60,7 @@ public class levelCompleteGUI : MonoBehaviour
             if (GUI.Button(RestartR, "", RestartS))
             {
                 ad.SetActive(false);
-                Application.LoadLevel(2);
+                Application.LoadLevel(Application.loadedLevel);
             }
 
             // The Next button is hidden on Level_06, the last level.
@@ -69,7 +69,7 @@ public class levelCompleteGUI : MonoBehaviour
                 if (GUI.Button(NextR, "", NextS))
                 {
                     ad.SetActive(false);
-                    Application.LoadLevel(2);
+                    Application.LoadLevel(Application.loadedLevel + 1);
                 }
             }
 

@@ -125,10 +125,9 @@ public class masterObject : MonoBehaviour
 		if (Application.loadedLevelName == "Level_01")
 		{
 			shark = 6;
-			// The level completes only when the score equals the target exactly. The target is 100
-			// per shark, so 6 sharks means 600. The score flag makes the total-score save happen
-			// once.
-			if (currentScore == 600 && score == true)
+			// The level completes once the score reaches the target. The target is 100 per shark,
+			// so 6 sharks means 600. The score flag makes the total-score save happen once.
+			if (currentScore >= 600 && score == true)
 			{
 				Time.timeScale = 0;
 				
@@ -147,7 +146,7 @@ public class masterObject : MonoBehaviour
 		if (Application.loadedLevelName == "Level_02")
 		{			
 			shark = 9;
-			if (currentScore == 900 && score == true)
+			if (currentScore >= 900 && score == true)
 			{
 				Time.timeScale = 0;
                 levelCompleteGUI.isComplete = true;
@@ -163,7 +162,7 @@ public class masterObject : MonoBehaviour
 		if (Application.loadedLevelName == "Level_03")
 		{			
 			shark = 11;
-			if (currentScore == 1100 && score == true)
+			if (currentScore >= 1100 && score == true)
 			{
 				Time.timeScale = 0;
 				
@@ -181,7 +180,7 @@ public class masterObject : MonoBehaviour
 		if (Application.loadedLevelName == "Level_04")
 		{			
 			shark = 14;
-			if (currentScore == 1400 && score == true)
+			if (currentScore >= 1400 && score == true)
 			{
 				Time.timeScale = 0;
 				levelCompleteGUI.isComplete = true;
@@ -197,7 +196,7 @@ public class masterObject : MonoBehaviour
 		if (Application.loadedLevelName == "Level_05")
 		{			
 			shark = 15;
-			if (currentScore == 1500 && score == true)
+			if (currentScore >= 1500 && score == true)
 			{
 				Time.timeScale = 0;
 				
@@ -213,7 +212,7 @@ public class masterObject : MonoBehaviour
 		if (Application.loadedLevelName == "Level_06")
 		{			
 			shark = 16;
-			if (currentScore == 1600 && score == true)
+			if (currentScore >= 1600 && score == true)
 			{
 				Time.timeScale = 0;
 				
