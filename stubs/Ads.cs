@@ -45,6 +45,11 @@ namespace Heyzap
 		{
 			return available;
 		}
+
+		public static void Show()
+		{
+			Debug.Log("Ad asked for: Heyzap video");
+		}
 	}
 }
 

@@ -143,7 +143,7 @@ public class MenuTests : SceneTest
 		Heyzap.HZVideoAd.available = true;
 		Make<pauseAdsa>("PauseAd");
 		Engine.Frame(0.1f);
-		Assert.Equal(new[] { "Ad asked for: Heyzap interstitial" }, Engine.log);
+		Assert.Equal(new[] { "Ad asked for: Heyzap video" }, Engine.log);
 		UnityEngine.Advertisements.Advertisement.ready = true;
 		Make<OverAd>("GameOverAd");
 		Engine.Frame(0.1f);

@@ -105,6 +105,12 @@ public class WorldTests : SceneTest
 		EnemyBehaviour enemy = BuildEnemy("Scene 5 Defend");
 		WorkingMemory memory = enemy.GetComponent<AIRig>().AI.WorkingMemory;
 		Receiver health = Make<Receiver>("PlayerHealthGUI");
+		string route = memory.GetItem<string>("waypoint");
+		for (int frame = 0; frame < 20; frame++)
+		{
+			Engine.Frame(0.1f);
+			Assert.Equal(route, memory.GetItem<string>("waypoint"));
+		}
 		enemy.transform.position = new Vector3(0, 0, 10);
 		Engine.Frame(0.1f);
 		Assert.True(memory.GetItem<bool>("attack"));
@@ -279,6 +285,14 @@ public class WorldTests : SceneTest
 		Engine.SetAxis("Mouse ScrollWheel", -1);
 		Engine.Frame(0.1f);
 		Assert.Equal(5, Active(weapons));
+		Engine.SetAxis("Mouse ScrollWheel", 0);
+		Engine.PressButton("Weapon 4");
+		Engine.Frame(0.1f);
+		Engine.SetAxis("Mouse ScrollWheel", -1);
+		Engine.Frame(0.1f);
+		Assert.Equal(2, Active(weapons));
+		Engine.Frame(0.1f);
+		Assert.Equal(0, Active(weapons));
 	}
 
 	[Fact]
@@ -296,6 +310,12 @@ public class WorldTests : SceneTest
 		Engine.Press(KeyCode.E);
 		Engine.Frame(0.1f);
 		Assert.Equal(5, Active(weapons));
+		PlayerPrefs.SetInt("GrenadeEquip", 1);
+		Engine.PressButton("Weapon 4");
+		Engine.Frame(0.1f);
+		Engine.SetAxis("Mouse ScrollWheel", -1);
+		Engine.Frame(0.1f);
+		Assert.Equal(0, Active(weapons));
 	}
 
 	[Fact]

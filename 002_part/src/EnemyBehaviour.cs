@@ -68,9 +68,7 @@ public class EnemyBehaviour : MonoBehaviour
 				}
 		
 		if (Application.loadedLevelName.Equals("Scene 6 Defend") || Application.loadedLevelName.Equals("Scene 2 Defend") || Application.loadedLevelName.Equals("Scene 3 Defend") || Application.loadedLevelName.Equals("Scene 4 Defend") || Application.loadedLevelName.Equals("Scene 5 Defend")) {
-						// The route is re-rolled every frame, so "waypoint" can switch between the
-						// two sets from one frame to the next.
-						randomizer = Random.Range (1, 3);
+						// The route drawn in Start stays, so "waypoint" names the same set every frame.
 			if(randomizer == 1)
 				agent.AI.WorkingMemory.SetItem<string>("waypoint", "CombatMove");
 			if(randomizer == 2)

@@ -148,10 +148,10 @@ public class SelectWeaponScript : MonoBehaviour {
 						PlayerPrefs.SetInt("totalScore" , totalScore);
 					}
 				}
-				if(GUI.Button(BackR, "", Backs))
-				{
-					Application.LoadLevel("Main_menu");
-				}
+			}
+			if(GUI.Button(BackR, "", Backs))
+			{
+				Application.LoadLevel("Main_menu");
 			}
 		}
 		if (weaponIndex == 4) 

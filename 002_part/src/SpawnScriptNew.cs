@@ -7,7 +7,7 @@ public class SpawnScriptNew : MonoBehaviour
     public bool TogGroup;
     /// <summary>
     /// These inspector values only time and size the first round; later intervals come from TimerS
-    /// and TimerG.
+    /// and TimerG. A listed scene sets AmountGroup, the number of waves, from AmountG.
     /// </summary>
     public float SpawnSingle = 2; //2 //for tower defense singles can be changed
     public int AmountSingle = 2; //2 //for tower defens singles can be changed
@@ -40,6 +40,7 @@ public class SpawnScriptNew : MonoBehaviour
         {
             AmountS = 2;
             AmountG = 0;
+            AmountGroup = AmountG;
             TimerS = 2;
             TimerG = 6;
         }
@@ -47,6 +48,7 @@ public class SpawnScriptNew : MonoBehaviour
         {
             AmountS = 3;
             AmountG = 1;
+            AmountGroup = AmountG;
             TimerS = 2;
             TimerG = 6;
         }
@@ -54,6 +56,7 @@ public class SpawnScriptNew : MonoBehaviour
         {
             AmountS = 5;
             AmountG = 1;
+            AmountGroup = AmountG;
             TimerS = 2.5f;
             TimerG = 6.5f; ;
         }
@@ -61,6 +64,7 @@ public class SpawnScriptNew : MonoBehaviour
         {
             AmountS = 5;
             AmountG = 2;
+            AmountGroup = AmountG;
             TimerS = 3;
             TimerG = 7; ;
         }
@@ -68,6 +72,7 @@ public class SpawnScriptNew : MonoBehaviour
         {
             AmountS = 4;
             AmountG = 3;
+            AmountGroup = AmountG;
             TimerS = 3;
             TimerG = 8; ;
         }

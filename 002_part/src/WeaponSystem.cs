@@ -285,27 +285,27 @@ public class WeaponSystem : MonoBehaviour
 				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
 			}
 			if ((PlayerPrefs.GetInt ("GrenadeEquip")) == 1 && (PlayerPrefs.GetInt ("PistolEquip")) !=1 && (PlayerPrefs.GetInt ("ShotEquip")) !=1){
-				weaponIndex = weaponIndex + 3;
+				weaponIndex = weaponIndex - 3;
 				gameObject.GetComponentInChildren<Weapon>().scope = false;
 				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
 				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
 			}
 		}
-		if (weaponIndex == 2) {
-			if ((PlayerPrefs.GetInt ("PistolEquip")) == 1){
-				weaponIndex = weaponIndex + 1;
+		else if (weaponIndex == 2) {
+			if ((PlayerPrefs.GetInt ("ShotEquip")) == 1){
+				weaponIndex = weaponIndex - 1;
 				gameObject.GetComponentInChildren<Weapon>().scope = false;
 				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
 				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
 			}
-			if ((PlayerPrefs.GetInt ("GrenadeEquip")) == 1 && (PlayerPrefs.GetInt ("PistolEquip")) !=1){
-				weaponIndex = weaponIndex + 2;
+			if ((PlayerPrefs.GetInt ("PistolEquip")) == 1 && (PlayerPrefs.GetInt ("ShotEquip")) !=1){
+				weaponIndex = weaponIndex - 2;
 				gameObject.GetComponentInChildren<Weapon>().scope = false;
 				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
 				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
 			}
 		}
-		if (weaponIndex == 3) {
+		else if (weaponIndex == 3) {
 			if ((PlayerPrefs.GetInt ("GrenadeEquip")) == 1){
 				weaponIndex = weaponIndex + 1;
 				gameObject.GetComponentInChildren<Weapon>().scope = false;

@@ -21,7 +21,7 @@ public class pauseAdsa : MonoBehaviour {
                 Advertisement.Show();
                 showAd=false;
             }else if (HZVideoAd.IsAvailable ()) {
-                Heyzap.HZInterstitialAd.Show ();
+                Heyzap.HZVideoAd.Show ();
                 showAd=false;
             }else{
                 AdsManager.Instance.ShowInterstitial();
