@@ -285,6 +285,8 @@ public class WorldTests : SceneTest
 		Engine.SetAxis("Mouse ScrollWheel", -1);
 		Engine.Frame(0.1f);
 		Assert.Equal(5, Active(weapons));
+		Engine.Frame(0.1f);
+		Assert.Equal(2, Active(weapons));
 		Engine.SetAxis("Mouse ScrollWheel", 0);
 		Engine.PressButton("Weapon 4");
 		Engine.Frame(0.1f);
@@ -310,6 +312,16 @@ public class WorldTests : SceneTest
 		Engine.Press(KeyCode.E);
 		Engine.Frame(0.1f);
 		Assert.Equal(5, Active(weapons));
+		Engine.SetAxis("Mouse ScrollWheel", -1);
+		Engine.Frame(0.1f);
+		Assert.Equal(0, Active(weapons));
+		Engine.SetAxis("Mouse ScrollWheel", 0);
+		Engine.PressButton("Weapon 5");
+		Engine.Frame(0.1f);
+		Engine.SetAxis("Mouse ScrollWheel", -1);
+		Engine.Frame(0.1f);
+		Assert.Equal(0, Active(weapons));
+		Engine.SetAxis("Mouse ScrollWheel", 0);
 		PlayerPrefs.SetInt("GrenadeEquip", 1);
 		Engine.PressButton("Weapon 4");
 		Engine.Frame(0.1f);

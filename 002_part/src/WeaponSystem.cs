@@ -313,6 +313,64 @@ public class WeaponSystem : MonoBehaviour
 				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
 			}
 		}
+		else if (weaponIndex == 5) {
+			if ((PlayerPrefs.GetInt ("SniperEquip")) == 1){
+				weaponIndex = weaponIndex - 1;
+				gameObject.GetComponentInChildren<Weapon>().scope = false;
+				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
+				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
+			}
+			else if ((PlayerPrefs.GetInt ("GrenadeEquip")) == 1){
+				weaponIndex = weaponIndex - 2;
+				gameObject.GetComponentInChildren<Weapon>().scope = false;
+				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
+				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
+			}
+			else if ((PlayerPrefs.GetInt ("PistolEquip")) == 1){
+				weaponIndex = weaponIndex - 3;
+				gameObject.GetComponentInChildren<Weapon>().scope = false;
+				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
+				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
+			}
+			else if ((PlayerPrefs.GetInt ("ShotEquip")) == 1){
+				weaponIndex = weaponIndex - 4;
+				gameObject.GetComponentInChildren<Weapon>().scope = false;
+				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
+				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
+			}
+			else{
+				weaponIndex = weaponIndex - 5;
+				gameObject.GetComponentInChildren<Weapon>().scope = false;
+				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
+				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
+			}
+		}
+		else if (weaponIndex == 4) {
+			if ((PlayerPrefs.GetInt ("GrenadeEquip")) == 1){
+				weaponIndex = weaponIndex - 1;
+				gameObject.GetComponentInChildren<Weapon>().scope = false;
+				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
+				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
+			}
+			else if ((PlayerPrefs.GetInt ("PistolEquip")) == 1){
+				weaponIndex = weaponIndex - 2;
+				gameObject.GetComponentInChildren<Weapon>().scope = false;
+				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
+				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
+			}
+			else if ((PlayerPrefs.GetInt ("ShotEquip")) == 1){
+				weaponIndex = weaponIndex - 3;
+				gameObject.GetComponentInChildren<Weapon>().scope = false;
+				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
+				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
+			}
+			else{
+				weaponIndex = weaponIndex - 4;
+				gameObject.GetComponentInChildren<Weapon>().scope = false;
+				gameObject.GetComponentInParent<MouseRotator>().rotationSpeed = 3;
+				gameObject.transform.root.GetComponent<MouseRotator>().rotationSpeed = 3;
+			}
+		}
 		else {
 			weaponIndex = weaponIndex - 1;
 			gameObject.GetComponentInChildren<Weapon>().scope = false;
