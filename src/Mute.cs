@@ -18,12 +18,12 @@ public class Mute : MonoBehaviour {
 		// Applied every frame, so MUTE and UNMUTE take effect on the next Update.
 		if(mute == true)
 		{
-			GetComponent<AudioSource> ().GetComponent<AudioSource> ().mute = true;
+			GetComponent<AudioSource> ().mute = true;
 
 		}
 		else
 		{
-			GetComponent<AudioSource> ().GetComponent<AudioSource> ().mute = false;
+			GetComponent<AudioSource> ().mute = false;
 		}
 
 

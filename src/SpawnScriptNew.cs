@@ -58,7 +58,7 @@ public class SpawnScriptNew : MonoBehaviour
             AmountG = 1;
             AmountGroup = AmountG;
             TimerS = 2.5f;
-            TimerG = 6.5f; ;
+            TimerG = 6.5f;
         }
         if (Application.loadedLevelName.Equals("Scene 5 Survive") || Application.loadedLevelName.Equals("Scene 5 Eliminate"))
         {
@@ -66,7 +66,7 @@ public class SpawnScriptNew : MonoBehaviour
             AmountG = 2;
             AmountGroup = AmountG;
             TimerS = 3;
-            TimerG = 7; ;
+            TimerG = 7;
         }
         if (Application.loadedLevelName.Equals("Scene 6 Survive") || Application.loadedLevelName.Equals("Scene 6 Eliminate"))
         {
@@ -74,7 +74,7 @@ public class SpawnScriptNew : MonoBehaviour
             AmountG = 3;
             AmountGroup = AmountG;
             TimerS = 3;
-            TimerG = 8; ;
+            TimerG = 8;
         }
         
         countKilled = 0;
