@@ -234,7 +234,7 @@ public class MenuLevelLock1 : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit hit = default(RaycastHit);
+			RaycastHit hit;
 			// Only colliders within 20 units of the camera register a tap.
 			if (Physics.Raycast(ray, out hit, 20f))
 			{

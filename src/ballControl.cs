@@ -13,9 +13,9 @@ public class ballControl : MonoBehaviour
 			// target.
 			masterObject.currentScore += ballValue;
 			
-			Transform t2 = (Transform)Instantiate(burstEffect, transform.position, transform.rotation);
+			Transform burst = (Transform)Instantiate(burstEffect, transform.position, transform.rotation);
 			// The burst is removed after three seconds, whether or not this pickup still exists.
-			Destroy(t2.gameObject, 3);
+			Destroy(burst.gameObject, 3);
 			Destroy(gameObject);
 		}
 	}

@@ -13,8 +13,8 @@ public class killingEffect : MonoBehaviour
 			// object is removed.
 			masterObject.currentScore += ballValue;
 			
-			Transform temp = (Transform)Instantiate(burstEffect, transform.position, transform.rotation);
-			Destroy(temp.gameObject, 3);
+			Transform burst = (Transform)Instantiate(burstEffect, transform.position, transform.rotation);
+			Destroy(burst.gameObject, 3);
 			Destroy(gameObject);
 		}
 	}

@@ -76,8 +76,6 @@ public class masterObject : MonoBehaviour
 		float rx = Screen.width / native_width;
 		float ry = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (rx, ry, 1));
-		
-		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (rx, ry, 1));
 			
 		GUI.Box (new Rect(Screen.width/7 - sizex/1.5f, offsetY, sizex, sizey), "Score: " + currentScore, font);
 		GUI.Box (new Rect(Screen.width/7 - sizex1/1.5f, offsetY1, sizex1, sizey1), "TotalScore: " + temp, font);		

@@ -13,8 +13,8 @@ public class playerControl : MonoBehaviour
 			// object is removed.
 			masterObject.currentScore += ballValue;
 			
-			Transform t2 = (Transform)Instantiate(burstEffect, transform.position, transform.rotation);
-			Destroy(t2.gameObject, 3);
+			Transform burst = (Transform)Instantiate(burstEffect, transform.position, transform.rotation);
+			Destroy(burst.gameObject, 3);
 			Destroy(gameObject);
 		}
 	}
