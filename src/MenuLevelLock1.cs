@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Level-select screen: shows each level's unlocked or locked object from the saved progress, loads

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Shows a Menu button only while the game is paused.
@@ -16,7 +15,7 @@ public class PauseJS : MonoBehaviour
 		if ((Msp.MSPControl.PauseStatus == true) && GUI.Button(new Rect(Screen.width / 5, Screen.height / 2 - Screen.height / 20, Screen.width / 5 * 3, Screen.height / 10), "Menu"))
 		{
 			// Gyro is turned off before leaving the scene.
-			if (!RuntimeServices.EqualityOperator(Msp.MSPControl.Gyro, null))
+			if (Msp.MSPControl.Gyro != null)
 			{
 				Msp.MSPControl.Gyro.enabled = false;
 			}
