@@ -277,7 +277,7 @@ public class EquipScript : MonoBehaviour
         }
 
         GUI.Box(GridBackR, "Equiped Weapons", GridBack);
-        GUI.Box(XPR, "XP: " + PlayerPrefs.GetInt("TotalExperience") + "", XP);
+        GUI.Box(XPR, "XP: " + PlayerPrefs.GetInt("TotalExperience"), XP);
 
         if (GUI.Button(NextR, "Next", Next))
         {
@@ -373,7 +373,7 @@ public class EquipScript : MonoBehaviour
 
                     if (PlayerPrefs.GetInt("ScopePurchased") != 1)
                     {
-                        GUI.Box(PriceR, "Scope Price: " + ScopePrice + "", Price);
+                        GUI.Box(PriceR, "Scope Price: " + ScopePrice, Price);
                     }
                     // The buy button is hidden, not disabled, when XP is short, so the balance
                     // cannot go below zero through it.
@@ -392,15 +392,9 @@ public class EquipScript : MonoBehaviour
                             // the button.
                             PlayerPrefs.SetInt("ScopeEquip", 1);
                             PlayerPrefs.SetInt("ScopePurchased", 1);
-                            bool x = true;
-                            if (x == true)
-                            {
-                                int score = PlayerPrefs.GetInt("TotalExperience");
-                                score -= ScopePrice;
-                                PlayerPrefs.SetInt("TotalExperience", score);
-                                x = false;
-
-                            }
+                            int score = PlayerPrefs.GetInt("TotalExperience");
+                            score -= ScopePrice;
+                            PlayerPrefs.SetInt("TotalExperience", score);
 
 
                         }
@@ -432,14 +426,9 @@ public class EquipScript : MonoBehaviour
                             // Purchased is set together with equipped, so this weapon is never
                             // charged again.
                             PlayerPrefs.SetInt("ShotPurchased", 1);
-                            bool x = true;
-                            if (x == true)
-                            {
-                                int score = PlayerPrefs.GetInt("TotalExperience");
-                                score -= ShotPrice;
-                                PlayerPrefs.SetInt("TotalExperience", score);
-                                x = false;
-                            }
+                            int score = PlayerPrefs.GetInt("TotalExperience");
+                            score -= ShotPrice;
+                            PlayerPrefs.SetInt("TotalExperience", score);
 
                         }
                     }
@@ -487,14 +476,9 @@ public class EquipScript : MonoBehaviour
                             equipPistol = true;
                             PlayerPrefs.SetInt("PistolEquip", 1);
                             PlayerPrefs.SetInt("PistolPurchased", 1);
-                            bool x = true;
-                            if (x == true)
-                            {
-                                int score = PlayerPrefs.GetInt("TotalExperience");
-                                score -= PistolPrice;
-                                PlayerPrefs.SetInt("TotalExperience", score);
-                                x = false;
-                            }
+                            int score = PlayerPrefs.GetInt("TotalExperience");
+                            score -= PistolPrice;
+                            PlayerPrefs.SetInt("TotalExperience", score);
                         }
                     }
                 }
@@ -538,14 +522,9 @@ public class EquipScript : MonoBehaviour
                             equipGrenade = true;
                             PlayerPrefs.SetInt("GrenadeEquip", 1);
                             PlayerPrefs.SetInt("GrenadePurchased", 1);
-                            bool x = true;
-                            if (x == true)
-                            {
-                                int score = PlayerPrefs.GetInt("TotalExperience");
-                                score -= GrenadePrice;
-                                PlayerPrefs.SetInt("TotalExperience", score);
-                                x = false;
-                            }
+                            int score = PlayerPrefs.GetInt("TotalExperience");
+                            score -= GrenadePrice;
+                            PlayerPrefs.SetInt("TotalExperience", score);
 
                         }
                     }
@@ -591,14 +570,9 @@ public class EquipScript : MonoBehaviour
                             equipSniper = true;
                             PlayerPrefs.SetInt("SniperEquip", 1);
                             PlayerPrefs.SetInt("SniperPurchased", 1);
-                            bool x = true;
-                            if (x == true)
-                            {
-                                int score = PlayerPrefs.GetInt("TotalExperience");
-                                score -= SniperPrice;
-                                PlayerPrefs.SetInt("TotalExperience", score);
-                                x = false;
-                            }
+                            int score = PlayerPrefs.GetInt("TotalExperience");
+                            score -= SniperPrice;
+                            PlayerPrefs.SetInt("TotalExperience", score);
 
                         }
                     }
